@@ -1,0 +1,7 @@
+namespace Dot.StreamObject
+{
+    public class EntityObject
+    {
+        public bool Verified { get; set; }
+    }
+}

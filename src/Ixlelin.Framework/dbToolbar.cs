@@ -1,0 +1,6 @@
+namespace Ixlelin.Framework
+{
+    public class dbToolbar : ZZBTNS
+    {
+    }
+}
