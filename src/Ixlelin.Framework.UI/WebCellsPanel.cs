@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Web;
 using System.Web.UI;
 using Dot.StreamObject;
 using Ixlelin.Framework.Util;
@@ -10,6 +11,7 @@ namespace Ixlelin.Framework.UI
     {
         private List<string[]> _Clauses = new List<string[]>();
         private Wxf _Wxf = new Wxf();
+        private string _ZZLiveBlock;
 
         public string ZZMUKI_EDITION { get; set; }
         public string UID_CODE { get; set; }
@@ -28,11 +30,17 @@ namespace Ixlelin.Framework.UI
             _Clauses.Add(new string[] { cMode, cColumn, cValue });
         }
 
+        public override void OnInit(HttpContext objHttpContext)
+        {
+            _ZZLiveBlock = objHttpContext.Request["ZZLiveBlock"];
+        }
+
         public void Process()
         {
             ZZSQLStatement objZZSQLStatement = new ZZSQLStatement();
             objZZSQLStatement.Trans = Trans;
             objZZSQLStatement.UID_CODE = UID_CODE;
+            objZZSQLStatement.ZZLiveBlock = _ZZLiveBlock;
             objZZSQLStatement.Restrict = PageSize;
             objZZSQLStatement.Process(USQL_CODE);
             ZZQLite objZZQLite = objZZSQLStatement.oZZQLite;

@@ -31,7 +31,12 @@ namespace Ixlelin.Framework.Wxfs
                 return;
             }
             IEnumerable<string> oColumns = cMode == "ZZLOOKUP_ANY_COLUMN" ? cColumn.Split(';').Where(c => c != "") : new string[] { cColumn };
-            _Where.Add("(" + string.Join(" OR ", oColumns.Select(c => Quote(c) + " LIKE '%" + cValue.Replace("'", "''") + "%'")) + ")");
+            _Where.Add("(" + string.Join(" OR ", oColumns.Select(c => Quote(c) + " LIKE '%' || " + Literal(cValue) + " || '%'")) + ")");
+        }
+
+        internal void AddEqualClause(string cColumn, string cValue)
+        {
+            _Where.Add(Quote(cColumn) + " = " + Literal(cValue));
         }
 
         public void Make()
@@ -40,6 +45,11 @@ namespace Ixlelin.Framework.Wxfs
                 + (_Where.Count > 0 ? " WHERE " + string.Join(" AND ", _Where) : "")
                 + " ORDER BY 1"
                 + (_Restrict > 0 ? " LIMIT " + _Restrict : "");
+        }
+
+        private static string Literal(string cValue)
+        {
+            return "'" + cValue.Replace("'", "''") + "'";
         }
 
         private static string Quote(string cColumn)
