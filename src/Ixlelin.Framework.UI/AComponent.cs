@@ -43,7 +43,8 @@ namespace Ixlelin.Framework.UI
 
         protected void RenderInput(HtmlTextWriter objTextWriter, string cType)
         {
-            objTextWriter.AddAttribute(HtmlTextWriterAttribute.Type, STATUS_CODE == "HIDDEN" ? "hidden" : cType);
+            cType = STATUS_CODE == "HIDDEN" ? "hidden" : cType;
+            objTextWriter.AddAttribute(HtmlTextWriterAttribute.Type, cType);
             objTextWriter.AddAttribute(HtmlTextWriterAttribute.Name, Name);
             objTextWriter.AddAttribute(HtmlTextWriterAttribute.Value, Text);
             if (Length > 0)
@@ -51,7 +52,7 @@ namespace Ixlelin.Framework.UI
                 objTextWriter.AddAttribute(HtmlTextWriterAttribute.Maxlength, Length.ToString());
                 objTextWriter.AddAttribute(HtmlTextWriterAttribute.Size, Length.ToString());
             }
-            if (!Editable)
+            if (!Editable && cType != "hidden")
             {
                 objTextWriter.AddAttribute(HtmlTextWriterAttribute.ReadOnly, "readonly");
             }
