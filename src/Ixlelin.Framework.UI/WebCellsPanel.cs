@@ -52,10 +52,13 @@ namespace Ixlelin.Framework.UI
 
             ZZCOLUMN objZZCOLUMN = new ZZCOLUMN();
             objZZCOLUMN.Trans = Trans;
+            List<bool> bPK_COLUMN = new List<bool>();
             _Wxf.XDeclareStart();
             foreach (AttributeMapping objAttributeMapping in objZZQLite.AttributeMappings)
             {
                 _Wxf.XDeclare(objAttributeMapping);
+                objZZCOLUMN.getDefault(objAttributeMapping.TableName, objAttributeMapping.ColumnName);
+                bPK_COLUMN.Add(objZZCOLUMN.PK_COLUMN_BIT);
             }
             _Wxf.XDeclareFinal();
             QueryRows objRows = new QueryRows(Trans);
@@ -69,8 +72,7 @@ namespace Ixlelin.Framework.UI
                 {
                     AttributeMapping objAttributeMapping = objZZQLite.AttributeMappings[i];
                     _Wxf[objAttributeMapping.Name] = objRows[i];
-                    objZZCOLUMN.getDefault(objAttributeMapping.TableName, objAttributeMapping.ColumnName);
-                    if (objZZCOLUMN.PK_COLUMN_BIT)
+                    if (bPK_COLUMN[i])
                     {
                         cPK_DATA.Add(ZZGeneral.Base64Encoder(objAttributeMapping.ColumnName + "=" + objRows[i]));
                     }
