@@ -160,7 +160,7 @@ namespace Ixlelin.UserPanel
             objdbTab.Create();
             objWebPanels = objdbTab.Panels;
 
-            oWindow.AddPanels((AComponent)objWebPanels);
+            oWindow.AddPanels(objWebPanels);
 
             //---------------------------------------------
 
@@ -197,7 +197,7 @@ namespace Ixlelin.UserPanel
             _WebLookup.DbName = DbName;
 
             _WebLookup.XWebOption = _WebOption;
-            oWindow.AddLookUp((AComponent)_WebLookup);
+            oWindow.AddLookUp(_WebLookup);
 
             XOption objXOption = new XOption();
             objXOption.UID_CODE = UID_CODE;
@@ -233,7 +233,7 @@ namespace Ixlelin.UserPanel
             objHANDTBM_HAND_CODE.NEW_LINE = true;
             objHANDTBM_HAND_CODE.NEW_CELL = true;
             objHANDTBM_HAND_CODE.LINE_REVEAL = false;
-            oXForm.AddObject((AComponent)objHANDTBM_HAND_CODE);
+            oXForm.AddObject(objHANDTBM_HAND_CODE);
 
             //----------------------------------------------
             //HANDTBM.HAND_NAME01        align=HANDTBM_HAND_NAME01       業職業名稱
@@ -253,7 +253,7 @@ namespace Ixlelin.UserPanel
             objHANDTBM_HAND_NAME01.NEW_LINE = true;
             objHANDTBM_HAND_NAME01.NEW_CELL = true;
             objHANDTBM_HAND_NAME01.LINE_REVEAL = false;
-            oXForm.AddObject((AComponent)objHANDTBM_HAND_NAME01);
+            oXForm.AddObject(objHANDTBM_HAND_NAME01);
 
            
 
@@ -275,7 +275,7 @@ namespace Ixlelin.UserPanel
             objHANDTBM_DIRECT_LINE.NEW_LINE = true;
             objHANDTBM_DIRECT_LINE.NEW_CELL = true;
             objHANDTBM_DIRECT_LINE.LINE_REVEAL = false;
-            oXForm.AddObject((AComponent)objHANDTBM_DIRECT_LINE);
+            oXForm.AddObject(objHANDTBM_DIRECT_LINE);
 
             //----------------------------------------------
             //HANDTBM.MAIL_ADDR        align=HANDTBM_MAIL_ADDR       E_MAIL信箱
@@ -295,7 +295,7 @@ namespace Ixlelin.UserPanel
             objHANDTBM_MAIL_ADDR.NEW_LINE = true;
             objHANDTBM_MAIL_ADDR.NEW_CELL = true;
             objHANDTBM_MAIL_ADDR.LINE_REVEAL = false;
-            oXForm.AddObject((AComponent)objHANDTBM_MAIL_ADDR);
+            oXForm.AddObject(objHANDTBM_MAIL_ADDR);
 
             //CDF function field of Panel 1
             objZZCDF.Process();
@@ -344,57 +344,57 @@ namespace Ixlelin.UserPanel
                 objHANDTBM_USECURITY_CODE1.NEW_LINE = true;
                 objHANDTBM_USECURITY_CODE1.Name = "Txt_HANDTBM_USECURITY_CODE1";
                 objHANDTBM_USECURITY_CODE1.Caption = _Captions.Caption(UID_CODE, "lbl_USECURITY_CODE1");
-                oXForm.AuthObject((AComponent)objHANDTBM_USECURITY_CODE1);
+                oXForm.AuthObject(objHANDTBM_USECURITY_CODE1);
 
                 objHANDTBM_USECURITY_CODE2.Name = "Txt_HANDTBM_USECURITY_CODE2";
                 objHANDTBM_USECURITY_CODE2.Caption = _Captions.Caption(UID_CODE, "lbl_USECURITY_CODE2");
-                oXForm.AuthObject((AComponent)objHANDTBM_USECURITY_CODE2);
+                oXForm.AuthObject(objHANDTBM_USECURITY_CODE2);
 
                 objHANDTBM_USECURITY_CODE3.NEW_LINE = true;
                 objHANDTBM_USECURITY_CODE3.Name = "Txt_HANDTBM_USECURITY_CODE3";
                 objHANDTBM_USECURITY_CODE3.Caption = _Captions.Caption(UID_CODE, "lbl_USECURITY_CODE3");
-                oXForm.AuthObject((AComponent)objHANDTBM_USECURITY_CODE3);
+                oXForm.AuthObject(objHANDTBM_USECURITY_CODE3);
 
                 objHANDTBM_USECURITY_CODE4.Name = "Txt_HANDTBM_USECURITY_CODE4";
                 objHANDTBM_USECURITY_CODE4.Caption = _Captions.Caption(UID_CODE, "lbl_USECURITY_CODE4");
-                oXForm.AuthObject((AComponent)objHANDTBM_USECURITY_CODE4);
+                oXForm.AuthObject(objHANDTBM_USECURITY_CODE4);
 
                 objHANDTBM_USECURITY_CODE5.NEW_LINE = true;
                 objHANDTBM_USECURITY_CODE5.Name = "Txt_HANDTBM_USECURITY_CODE5";
                 objHANDTBM_USECURITY_CODE5.Caption = _Captions.Caption(UID_CODE, "lbl_USECURITY_CODE5");
-                oXForm.AuthObject((AComponent)objHANDTBM_USECURITY_CODE5);
+                oXForm.AuthObject(objHANDTBM_USECURITY_CODE5);
 
                 objHANDTBM_USECURITY_CODE6.Name = "Txt_HANDTBM_USECURITY_CODE6";
                 objHANDTBM_USECURITY_CODE6.Caption = _Captions.Caption(UID_CODE, "lbl_USECURITY_CODE6");
-                oXForm.AuthObject((AComponent)objHANDTBM_USECURITY_CODE6);
+                oXForm.AuthObject(objHANDTBM_USECURITY_CODE6);
 
                 objHANDTBM_USECURITY_RIGHT.NEW_LINE = true;
                 objHANDTBM_USECURITY_RIGHT.Name = "Txt_HANDTBM_USECURITY_RIGHT";
                 objHANDTBM_USECURITY_RIGHT.Caption = _Captions.Caption(UID_CODE, "lbl_USECURITY_RIGHT");
-                oXForm.AuthObject((AComponent)objHANDTBM_USECURITY_RIGHT);
+                oXForm.AuthObject(objHANDTBM_USECURITY_RIGHT);
 
                 objHANDTBM_USTAGE_CODE.NEW_LINE = false;
                 objHANDTBM_USTAGE_CODE.Name = "Txt_HANDTBM_USTAGE_CODE";
                 objHANDTBM_USTAGE_CODE.Caption = _Captions.Caption(UID_CODE, "lbl_USTAGE_CODE");
-                oXForm.AuthObject((AComponent)objHANDTBM_USTAGE_CODE);
+                oXForm.AuthObject(objHANDTBM_USTAGE_CODE);
 
                 objHANDTBM_UZADD_DATE.NEW_LINE = true;
                 objHANDTBM_UZADD_DATE.Name = "Txt_HANDTBM_UZADD_DATE";
                 objHANDTBM_UZADD_DATE.Caption = _Captions.Caption(UID_CODE, "lbl_UZADD_DATE");
-                oXForm.AuthObject((AComponent)objHANDTBM_UZADD_DATE);
+                oXForm.AuthObject(objHANDTBM_UZADD_DATE);
 
                 objHANDTBM_UZADD_USER.Name = "Txt_HANDTBM_UZADD_USER";
                 objHANDTBM_UZADD_USER.Caption = _Captions.Caption(UID_CODE, "lbl_UZADD_USER");
-                oXForm.AuthObject((AComponent)objHANDTBM_UZADD_USER);
+                oXForm.AuthObject(objHANDTBM_UZADD_USER);
 
                 objHANDTBM_UZCHG_DATE.NEW_LINE = true;
                 objHANDTBM_UZCHG_DATE.Name = "Txt_HANDTBM_UZCHG_DATE";
                 objHANDTBM_UZCHG_DATE.Caption = _Captions.Caption(UID_CODE, "lbl_UZCHG_DATE");
-                oXForm.AuthObject((AComponent)objHANDTBM_UZCHG_DATE);
+                oXForm.AuthObject(objHANDTBM_UZCHG_DATE);
 
                 objHANDTBM_UZCHG_USER.Name = "Txt_HANDTBM_UZCHG_USER";
                 objHANDTBM_UZCHG_USER.Caption = _Captions.Caption(UID_CODE, "lbl_UZCHG_USER");
-                oXForm.AuthObject((AComponent)objHANDTBM_UZCHG_USER);
+                oXForm.AuthObject(objHANDTBM_UZCHG_USER);
             }
 
             objDATA_VFS_UXDIR_CODE.Name = "Txt_DATA_VFS_UXDIR_CODE";
@@ -403,13 +403,13 @@ namespace Ixlelin.UserPanel
             objDATA_VFS_UXDIR_CODE.NEW_LINE = true;
             objDATA_VFS_UXDIR_CODE.Index = 102002;
             objDATA_VFS_UXDIR_CODE.STATUS_CODE = "HIDDEN";
-            oXForm.AddObject((AComponent)objDATA_VFS_UXDIR_CODE);
+            oXForm.AddObject(objDATA_VFS_UXDIR_CODE);
 
             objHANDTBM_XUID_CODE.NEW_LINE = true;
             objHANDTBM_XUID_CODE.Name = "Txt_HANDTBM_XUID_CODE";
             objHANDTBM_XUID_CODE.Caption = _Captions.Caption(UID_CODE, "lbl_XUID_CODE");
             objHANDTBM_XUID_CODE.Text = "UID02133A";
-            oXForm.AuthObject((AComponent)objHANDTBM_XUID_CODE);
+            oXForm.AuthObject(objHANDTBM_XUID_CODE);
 
             String s = _Captions.Caption(UID_CODE, "lbl_XUID_CODE");
 
@@ -417,7 +417,7 @@ namespace Ixlelin.UserPanel
 
             objXDepend.Process();
             oXForm.AddXDepend(objXDepend.Depends);
-            oWindow.AddWebForm((AComponent)oXForm);
+            oWindow.AddWebForm(oXForm);
 
             _WebCellsPanel.ZZMUKI_EDITION = IXLELIN_EDITION;
             _WebCellsPanel.Name = "Wxf";
@@ -432,7 +432,7 @@ namespace Ixlelin.UserPanel
             _WebCellsPanel.WxfLook_Up = true;
             if (_WebCellsPanel.USQL_CODE != "")
             {
-                oWindow.AddWxfPanel((AComponent)_WebCellsPanel);
+                oWindow.AddWxfPanel(_WebCellsPanel);
             }
 
             oWindow.DbName = DbName;
@@ -472,7 +472,7 @@ namespace Ixlelin.UserPanel
             objADVANCE_PRINT.DATA_STATUS_CODE = _UID02133AEntity.DATA_STATUS_CODE;
             objADVANCE_PRINT.Process();
 
-            oWindow.AddToolBar((AComponent)objWebBTNS);
+            oWindow.AddToolBar(objWebBTNS);
 
             objHANDTBM_USTAGE_CODE.Text = ZZVIEW_STAGEU_CODE;
 
