@@ -193,7 +193,6 @@ namespace Ixlelin.UserPanel
 				_Entity.Exceptions.Add(new LogisticException("UID02133A","NotAccessRight",""));
 				return _Entity;
 			}
-			List<UID02133AE> _Entitys = new List<UID02133AE>();
 			CriteriaRetrieve objRetrieveEntity=new CriteriaRetrieve(typeof(HANDTBMEntity));
 			objRetrieveEntity.Top = objEventArgs.Top;
 			objCondition = objRetrieveEntity.NewCondition();

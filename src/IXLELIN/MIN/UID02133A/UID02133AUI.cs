@@ -297,7 +297,6 @@ namespace Ixlelin.UserPanel
             
             // Sharing DBName
             DbName = _UID02133AV.DbName;
-            DbName = _UID02133AV.DbName;
             ZZEventArgs = _UID02133AV.ZZEventArgs;
             ZZVIEW_STATUS_CODE = _UID02133AV.ZZVIEW_STATUS_CODE;
             _UID02133AM.ZZLOGON_ID = _UID02133AV.ZZLOGON_ID;

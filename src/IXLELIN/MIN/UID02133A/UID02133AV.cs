@@ -411,8 +411,6 @@ namespace Ixlelin.UserPanel
             objHANDTBM_XUID_CODE.Text = "UID02133A";
             oXForm.AuthObject(objHANDTBM_XUID_CODE);
 
-            String s = _Captions.Caption(UID_CODE, "lbl_XUID_CODE");
-
 
 
             objXDepend.Process();
