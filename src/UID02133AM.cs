@@ -267,29 +267,29 @@ namespace Ixlelin.UserPanel
 					break;
 			}
 			this._DataPermission.AccessCondition(objCondition);
-			List<HANDTBMEntity> _ArrayList = Trans.RetrieveEntitys<HANDTBMEntity>(objRetrieveEntity);
-			Dot.StreamObject.ZZTrace.Debug(ZFILE_NAME,"...123456..." + "["+  _ArrayList.Count);
-			if(_ArrayList.Count==0 && objEventArgs.UDEF_CODE=="NEXT"){
+			List<HANDTBMEntity> _Objects = Trans.RetrieveEntitys<HANDTBMEntity>(objRetrieveEntity);
+			Dot.StreamObject.ZZTrace.Debug(ZFILE_NAME,"...123456..." + "["+  _Objects.Count);
+			if(_Objects.Count==0 && objEventArgs.UDEF_CODE=="NEXT"){
 				_Entity.Exceptions.Add(new LogisticException("HAND_CODE","DataEOF","DataEOF"));
 				return _Entity;
-			}else if(_ArrayList.Count==0 && objEventArgs.UDEF_CODE=="PREV"){
+			}else if(_Objects.Count==0 && objEventArgs.UDEF_CODE=="PREV"){
 				_Entity.Exceptions.Add(new LogisticException("HAND_CODE","DataBOF","DataBOF"));
 				return _Entity;
-			}else if(_ArrayList.Count==0 && (objEventArgs.UDEF_CODE=="FIRST" || objEventArgs.UDEF_CODE=="LAST")){
+			}else if(_Objects.Count==0 && (objEventArgs.UDEF_CODE=="FIRST" || objEventArgs.UDEF_CODE=="LAST")){
 				_Entity.Exceptions.Add(new LogisticException("HAND_CODE","DataBlank","DataBlank"));
 				return _Entity;
-			}else if(_ArrayList.Count==0 && objEventArgs.UDEF_CODE=="LOOKUP"){
+			}else if(_Objects.Count==0 && objEventArgs.UDEF_CODE=="LOOKUP"){
 				return _Entity;
-			} else if(_ArrayList.Count == 0 && (objEventArgs.UDEF_CODE == "ACTIVETAB"))
+			} else if(_Objects.Count == 0 && (objEventArgs.UDEF_CODE == "ACTIVETAB"))
 			{
 				return _Entity;
-			}else if(_ArrayList.Count==0){
+			}else if(_Objects.Count==0){
 				if(objEventArgs.UDEF_CODE=="CANCEL"){
 					_Entity.DATA_STATUS_CODE = "Verified";
 				}
 				return _Entity;
 			}
-			HANDTBMEntity _Object=_ArrayList[0];
+			HANDTBMEntity _Object=_Objects[0];
 			Dot.StreamObject.ZZTrace.IXLELIN_DEBUG_LOG = true;
 			_Entity.HAND_CODE = _Object.HAND_CODE;
 			_Entity.HAND_NAME01 = _Object.HAND_NAME01;
@@ -461,7 +461,7 @@ namespace Ixlelin.UserPanel
 		///UserDefine
 		///</summary>
 		///<remarks></remarks>
-		public UID02133AE UserDefine(XEventArgs cMethod,UID02133AE _Entity)
+		public UID02133AE UserDefine(XEventArgs objEventArgs,UID02133AE _Entity)
 		{
 			return _Entity;
 		}
