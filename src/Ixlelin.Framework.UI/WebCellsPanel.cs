@@ -13,7 +13,7 @@ namespace Ixlelin.Framework.UI
         private Wxf _Wxf = new Wxf();
         private string _ZZLiveBlock;
 
-        public string ZZMUKI_EDITION { get; set; }
+        public string ZZIXLELIN_EDITION { get; set; }
         public string UID_CODE { get; set; }
         public string USQL_CODE { get; set; } = "";
         public bool IsRender { get; set; }

@@ -58,7 +58,7 @@ namespace Ixlelin.UserPanel
         private WebTextBox objHANDTBM_DIRECT_LINE = new WebTextBox();
         private WebTextBox objHANDTBM_MAIL_ADDR = new WebTextBox();
 
-        private List<AComponent> _ZZCDFElect = new List<AComponent>();
+        private List<AComponent> _ZZCDFComponents = new List<AComponent>();
         public List<LogisticException> Exceptions = new List<LogisticException>();
 
         private string _ATVT_CODE = "";
@@ -300,41 +300,41 @@ namespace Ixlelin.UserPanel
             //CDF function field of Panel 1
             objZZCDF.Process();
 
-            AComponent key;
+            AComponent objCDFComponent;
             foreach (VContexts vc in objZZCDF.ZZCDFS)
             {   
                 if(vc.getValue("CDF_TP_CODE") == "D")
-                    key = new WebDateBox();
+                    objCDFComponent = new WebDateBox();
                 else if(vc.getValue("CDF_TP_CODE") == "L") 
-                    key = new WebCheckBox();
+                    objCDFComponent = new WebCheckBox();
                 else if(vc.getValue("CDF_TP_CODE") == "N") 
-                    key = new WebFloatBox();
+                    objCDFComponent = new WebFloatBox();
                 else
-                    key = new WebTextBox();
+                    objCDFComponent = new WebTextBox();
 
-                key.Name = "Txt_CDF_" + vc.getValue("CDF_CODE");
-                key.Length = vc.getInteger("CDF_LENGTH");
-                key.Height = 1;
-                key.Decimal_Point = vc.getInteger("DECIMAL_POINT");
-                key.STATUS_CODE = vc.getValue("STATUS_CODE");
-                key.Compulsory = !vc.getBoolean("COLUMN_NULLABLE");
+                objCDFComponent.Name = "Txt_CDF_" + vc.getValue("CDF_CODE");
+                objCDFComponent.Length = vc.getInteger("CDF_LENGTH");
+                objCDFComponent.Height = 1;
+                objCDFComponent.Decimal_Point = vc.getInteger("DECIMAL_POINT");
+                objCDFComponent.STATUS_CODE = vc.getValue("STATUS_CODE");
+                objCDFComponent.Compulsory = !vc.getBoolean("COLUMN_NULLABLE");
                 if (vc.getValue("LABEL_ID") != "") 
                 {
-                    key.Caption = _Captions.Caption(UID_CODE, vc.getValue("LABEL_ID"));
+                    objCDFComponent.Caption = _Captions.Caption(UID_CODE, vc.getValue("LABEL_ID"));
                 }
                 else
                 {
-                    key.Caption = vc.getValue("CDF_NAME01");
+                    objCDFComponent.Caption = vc.getValue("CDF_NAME01");
                 }
-                key.COLSPAN = 1;
-                key.ROWSPAN = 1;
-                key.Index = vc.getInteger("ORDINAL");
-                key.NEW_LINE = true;
-                key.NEW_CELL = true;
-                key.LINE_REVEAL = false;
+                objCDFComponent.COLSPAN = 1;
+                objCDFComponent.ROWSPAN = 1;
+                objCDFComponent.Index = vc.getInteger("ORDINAL");
+                objCDFComponent.NEW_LINE = true;
+                objCDFComponent.NEW_CELL = true;
+                objCDFComponent.LINE_REVEAL = false;
 
-                _ZZCDFElect.Add(key);
-                oXForm.AddObject(key);
+                _ZZCDFComponents.Add(objCDFComponent);
+                oXForm.AddObject(objCDFComponent);
             }
             
             
@@ -417,7 +417,7 @@ namespace Ixlelin.UserPanel
             oXForm.AddXDepend(objXDepend.Depends);
             oWindow.AddWebForm(oXForm);
 
-            _WebCellsPanel.ZZMUKI_EDITION = IXLELIN_EDITION;
+            _WebCellsPanel.ZZIXLELIN_EDITION = IXLELIN_EDITION;
             _WebCellsPanel.Name = "Wxf";
             _WebCellsPanel.UID_CODE = UID_CODE;
             _WebCellsPanel.USQL_CODE = "QID02133A";
@@ -490,11 +490,11 @@ namespace Ixlelin.UserPanel
             {
                 if (_WebOption.Text != "" && _WebLookup.Text != "")
                 {
-                    String sa = "" ;
-                    sa += ";" + "HANDTBM.HAND_CODE";
-                    sa += ";" + "HANDTBM.HAND_NAME01";
-                    sa += ";" + "HANDTBM.DIRECT_LINE";
-                    sa += ";" + "HANDTBM.MAIL_ADDR";
+                    String wOptions = "" ;
+                    wOptions += ";" + "HANDTBM.HAND_CODE";
+                    wOptions += ";" + "HANDTBM.HAND_NAME01";
+                    wOptions += ";" + "HANDTBM.DIRECT_LINE";
+                    wOptions += ";" + "HANDTBM.MAIL_ADDR";
                     
                     ZZTrace.Error(ZFILE_NAME, "lookup_xxxxxx" + _WebOption.Text);
                     if(_WebOption.Text.IndexOf(";") >= 0)
@@ -505,7 +505,7 @@ namespace Ixlelin.UserPanel
                     {
                         if (_WebOption.Text == "ZZLOOKUP_ANY_COLUMN")
                         {
-                            _WebCellsPanel.AddXWhereClause("ZZLOOKUP_ANY_COLUMN", sa, _WebLookup.Text);
+                            _WebCellsPanel.AddXWhereClause("ZZLOOKUP_ANY_COLUMN", wOptions, _WebLookup.Text);
                         }
                         else
                         {
