@@ -40,7 +40,6 @@ namespace Ixlelin.UserPanel
         private string _P_DATA = "";
         public Wxf Wxf { get { return _Wxf; } set { _Wxf = value; } }
 
-        //..../-- PageTemplate 07
         public string PK_DATA { get { return ZZGeneral.Base64Encoder("HAND_CODE=" + HAND_CODE); } }
 
         private Wxf _Wxf = new Wxf();

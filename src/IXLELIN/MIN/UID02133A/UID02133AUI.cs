@@ -99,7 +99,6 @@ namespace Ixlelin.UserPanel
                 _UID02133AV.ZZWebOption  = _UID02133AV.ZZPanels["UID02133A", "column"];
                 _UID02133AV.ZZEventStage = _UID02133AV.ZZPanels["UID02133A", "stage"];
 
-                //..../PageTemplate 10
                 oWebWxfPanel.VIEW_STATUS = _UID02133AV.ZZPanels.getVContexts("UID02133A", "view_status");
                 oUID02133AE.HAND_CODE = _UID02133AV.ZZPanels["UID02133A", "XHAND_CODE"];
             };
