@@ -216,7 +216,7 @@ namespace Ixlelin.UserPanel
             oXForm.DbName = DbName;
 
             //----------------------------------------------
-            //HANDTBM.HAND_CODE        HANDTBM_HAND_CODE       業職業
+            //HANDTBM.HAND_CODE        HANDTBM_HAND_CODE       業務員
             //----------------------------------------------
             objHANDTBM_HAND_CODE.Name = "Txt_HANDTBM_HAND_CODE";
             objHANDTBM_HAND_CODE.OnBlurEvents = "";
@@ -236,7 +236,7 @@ namespace Ixlelin.UserPanel
             oXForm.AddObject(objHANDTBM_HAND_CODE);
 
             //----------------------------------------------
-            //HANDTBM.HAND_NAME01        align=HANDTBM_HAND_NAME01       業職業名稱
+            //HANDTBM.HAND_NAME01        align=HANDTBM_HAND_NAME01       負責人中文姓名
             //----------------------------------------------
             objHANDTBM_HAND_NAME01.Name = "Txt_HANDTBM_HAND_NAME01";
             objHANDTBM_HAND_NAME01.OnBlurEvents = "";
@@ -258,7 +258,7 @@ namespace Ixlelin.UserPanel
            
 
 //----------------------------------------------
-            //HANDTBM.DIRECT_LINE        align=HANDTBM_DIRECT_LINE       直屬上司
+            //HANDTBM.DIRECT_LINE        align=HANDTBM_DIRECT_LINE       單位專線電話
             //----------------------------------------------
             objHANDTBM_DIRECT_LINE.Name = "Txt_HANDTBM_DIRECT_LINE";
             objHANDTBM_DIRECT_LINE.OnBlurEvents = "";
